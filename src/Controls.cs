@@ -1,0 +1,8 @@
+/*
+ * Declares an empty Controls component with no fields or behaviour.
+ */
+using UnityEngine;
+
+public class Controls : MonoBehaviour 
+{
+}

@@ -1,0 +1,4 @@
+using UnityEngine;
+
+public class Look_At_Convit : MonoBehaviour {
+}

@@ -1,0 +1,7 @@
+/*
+ * Declares an empty Bullet component with no fields or behaviour.
+ */
+using UnityEngine;
+
+public class Bullet : MonoBehaviour {
+}

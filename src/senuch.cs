@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Senuch : MonoBehaviour {
+	public AnimationState anims;
+	// Use this for initialization
+	void Awake () {
+	
+	}
+}
