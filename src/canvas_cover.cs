@@ -5,9 +5,9 @@ public TextMesh time;
 public TextMesh earn;
 // Use this for initialization
 void Start () {
-PlayerPrefs.SetInt("GOcounter",PlayerPrefs.GetInt("G0counter")+1);
+PlayerPrefs.SetInt("GOcounter",PlayerPrefs.GetInt("GOcounter")+1);
 			
-			if(PlayerPrefs.GetInt("G0counter")%3==0)
+			if(PlayerPrefs.GetInt("GOcounter")%3==0)
 			{
 			
 			
