@@ -200,6 +200,10 @@ public static class Scenes
         Obj("Great Job", canvas, active: false);
         pause.load = Loading(canvas);
 
+        var soldier = Obj("Soldier", null, 0, 1, -6);
+        soldier.AddComponent<BoxCollider>().size = new Vector3(0.5f, 1.8f, 0.5f);
+        soldier.AddComponent<Animation>();
+        Camera("Soldier Camera", soldier, 0, 0.6f, 0);
         var controlCamera = Camera("CNControlCamera", null, 100, 0, -10, true, "Untagged").gameObject;
         var touchPad = Pad("TouchPad", controlCamera, 3, false);
         var joystick = Pad("Joystick", controlCamera, -3);
@@ -237,15 +241,12 @@ public static class Scenes
         aim.headShoot = headShot;
         aim.soldierPower = 30;
 
-        var soldier = Obj("Soldier", null, 0, 1, -6);
-        soldier.AddComponent<BoxCollider>().size = new Vector3(0.5f, 1.8f, 0.5f);
-        soldier.AddComponent<Animation>();
-        Camera("Soldier Camera", soldier, 0, 0.6f, 0);
         var control = soldier.AddComponent<SoldierControl>();
         (control.fireButton, control.touchPad, control.joyStick) = (fire, touchPad.gameObject, joystick.gameObject);
         (control.walls, control.respawn, control.canvas) = (Obj("Walls", null), spawner.gameObject, canvas);
         (control.speed, control.backSpeed, control.sideSpeed, control.speedRotateAngle, control.limitX, control.limitY) = (3, 2, 2, 30, 0.5f, 0.5f);
 
+        Obj("Hills", null, 0, 0, 40).AddComponent<BoxCollider>().size = new Vector3(200, 60, 1);
         var effect = Obj("Effect", null, 0, 0, 5);
         effect.AddComponent<WFX_Demo_RandomDir>();
         effect.AddComponent<WFX_Demo_DeleteAfterDelay>().delay = 2;
@@ -267,7 +268,7 @@ public static class Scenes
         var walk = enemy.AddComponent<waypoints>();
         (walk.waypoint, walk.soldier, walk.shoot, walk.speed) = (path.transform, sniper, new AudioClip("shoot"), 1.5f);
         Sound(enemy);
-        var model = Obj("Model", Obj("Soldier", enemy), 0, -0.6f, 0, tag: "Enemy");
+        var model = Obj("Model", Obj("Rig", enemy), 0, -0.6f, 0, tag: "Enemy");
         model.AddComponent<Animation>();
         model.AddComponent<BoxCollider>().size = new Vector3(0.5f, 0.8f, 0.4f);
         Obj("Mesh", model);
