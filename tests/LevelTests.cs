@@ -166,6 +166,8 @@ public class LevelTests : HostTest
         Run("wait 3");
         Assert.Equal("GameOver", Scene);
         Assert.InRange(PlayerPrefs.GetInt("waqt"), 7, 9);
+        Run("wait 0.1");
+        Assert.True(Active(cond == 2 ? "Level Cleared" : "Game Over"));
     }
 
     [Fact]
