@@ -16,7 +16,7 @@ public static class Scenes
             case "Select": Select(); return true;
             case "GameOver": GameOver(); return true;
         }
-        if (!scene.StartsWith("Level") || !int.TryParse(scene.Substring(5), out _)) return false;
+        if (!scene.StartsWith("Level") || !int.TryParse(scene.Substring(5), out int level) || level < 1 || level > 20) return false;
         Level();
         return true;
     }
