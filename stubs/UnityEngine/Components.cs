@@ -48,20 +48,12 @@ namespace UnityEngine
     {
         public Vector3 size = Vector3.one, center;
 
-        Vector3[] Corners() => Enumerable.Range(0, 8).Select(i => transform.TransformPoint(center + Vector3.Scale(size / 2,
-            new Vector3((i & 1) * 2 - 1, (i & 2) - 1, (i & 4) / 2 - 1)))).ToArray();
-
-        internal bool Overlaps(BoxCollider other)
+        // The world-space box around this collider's corners.
+        internal (Vector3 min, Vector3 max) Bounds()
         {
-            Vector3[] a = Corners(), b = other.Corners();
-            Func<Vector3[], Func<Vector3, float>, (float, float)> span = (c, axis) => (c.Min(axis), c.Max(axis));
-            foreach (var axis in new Func<Vector3, float>[] { v => v.x, v => v.y, v => v.z })
-            {
-                var (a0, a1) = span(a, axis);
-                var (b0, b1) = span(b, axis);
-                if (a1 < b0 || b1 < a0) return false;
-            }
-            return true;
+            var c = Enumerable.Range(0, 8).Select(i => transform.TransformPoint(center + Vector3.Scale(size / 2,
+                new Vector3((i & 1) * 2 - 1, (i & 2) - 1, (i & 4) / 2 - 1)))).ToArray();
+            return (new Vector3(c.Min(v => v.x), c.Min(v => v.y), c.Min(v => v.z)), new Vector3(c.Max(v => v.x), c.Max(v => v.y), c.Max(v => v.z)));
         }
 
         // Where the ray enters the box, or infinity when it misses it or starts inside it.

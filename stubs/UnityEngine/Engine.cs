@@ -112,13 +112,13 @@ namespace UnityEngine
         // Colliders of one hierarchy move as one body and do not touch each other.
         static void Collide()
         {
-            var list = Colliders().ToList();
+            var list = Colliders().Select(c => (collider: c, root: Root(c), bounds: c.Bounds())).ToList();
             var now = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < list.Count; i++)
                 for (int j = i + 1; j < list.Count; j++)
                 {
-                    BoxCollider a = list[i], b = list[j];
-                    if (Root(a) == Root(b) || !a.Overlaps(b)) continue;
+                    var ((a, rootA, boundsA), (b, rootB, boundsB)) = (list[i], list[j]);
+                    if (rootA == rootB || !Overlap(boundsA, boundsB)) continue;
                     now.Add((a, b));
                     if (touching.Contains((a, b))) continue;
                     if (a.isTrigger || b.isTrigger) { Send(a, "OnTriggerEnter", b); Send(b, "OnTriggerEnter", a); }
@@ -126,6 +126,9 @@ namespace UnityEngine
                 }
             touching = now;
         }
+
+        static bool Overlap((Vector3 min, Vector3 max) a, (Vector3 min, Vector3 max) b) =>
+            a.min.x <= b.max.x && b.min.x <= a.max.x && a.min.y <= b.max.y && b.min.y <= a.max.y && a.min.z <= b.max.z && b.min.z <= a.max.z;
 
         static Transform Root(Component c)
         {
