@@ -53,7 +53,7 @@ namespace UnityEngine
         internal static void Awaken(GameObject root)
         {
             if (building) return;
-            foreach (var b in Behaviours(root).Where(b => !b.awoken).ToList())
+            foreach (var b in Behaviours(root).ToList())
                 if (b.gameObject.activeInHierarchy && !b.awoken)
                 {
                     b.awoken = true;
