@@ -208,9 +208,7 @@ public static class Scenes
         var touchPad = Pad("TouchPad", controlCamera, 3, false);
         var joystick = Pad("Joystick", controlCamera, -3);
 
-        var trigger = Obj("Trigger", null, 0, 1, 0, tag: "Trigger");
-        trigger.AddComponent<BoxCollider>().size = Vector3.one * 2;
-        trigger.GetComponent<BoxCollider>().isTrigger = true;
+        var trigger = Trigger("Trigger", null, 0, 1, 0, 2, "Trigger");
         trigger.AddComponent<SkinnedMeshRenderer>();
         var sniper = Camera("Sniper", trigger, 0, 0.6f, 0).gameObject;
         sniper.SetActive(false);
