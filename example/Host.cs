@@ -80,7 +80,7 @@ public static class Host
         }
     }
 
-    static GameObject Find(string name) => Engine.objects.OrderBy(g => !g.activeInHierarchy).FirstOrDefault(g => g.name == name)
+    public static GameObject Find(string name) => Engine.objects.OrderBy(g => !g.activeInHierarchy).FirstOrDefault(g => g.name == name)
         ?? throw new ArgumentException("no object " + name);
 
     static void Tree(GameObject g, string indent)

@@ -1,6 +1,5 @@
 // Drives the host's scenes in this process: the engine stand-in is static, so tests run one at a time.
 using System.Collections.Generic;
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -21,7 +20,7 @@ public abstract class HostTest
         foreach (var command in commands) Host.Run(command);
     }
 
-    protected static GameObject Obj(string name) => Engine.objects.OrderBy(g => !g.activeInHierarchy).First(g => g.name == name);
+    protected static GameObject Obj(string name) => Host.Find(name);
     protected static T Get<T>(string name) where T : class => Obj(name).GetComponent<T>();
     protected static bool Active(string name) => Obj(name).activeInHierarchy;
     protected static string Scene => Application.loadedLevelName;
