@@ -1,6 +1,6 @@
 /*
  * Reveals fifteen child dots one after another as a loading animation. On the splash scene it then
- * loads the main menu; on any scene other than index 0 it restarts the count.
+ * loads the main menu; on any scene other than index 0 it hides them and starts again.
  */
 using UnityEngine;
 
@@ -60,6 +60,7 @@ public class DotLoadingAnimation : MonoBehaviour
             {
                 for (int j = 0; j < i; j++)
                 {
+                    transform.GetChild(j).gameObject.SetActive(false);
                 }
                 i = 0;
             }
