@@ -9,6 +9,7 @@ public class time_time : MonoBehaviour {
 	private float goal_time;
 	private int seconds;
 	private int minutes;
+	private bool timeUp;
 	
 	private Text waqt;
 
@@ -31,7 +32,11 @@ public class time_time : MonoBehaviour {
     if(minutes == 0 && seconds == 0)
     {
     PlayerPrefs.SetInt("cond",3);
+    if(!timeUp)
+    {
+    timeUp = true;
     StartCoroutine("wait");
+    }
     
     }
     
