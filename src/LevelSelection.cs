@@ -108,7 +108,7 @@ public class LevelSelection : MonoBehaviour {
 	private void buttonUpExtraFunction(RaycastHit mhit)
 	{
 		
-		if (mhit.collider.gameObject == backButton.gameObject) {
+		if (mhit.collider.gameObject == backButton.gameObject && !loading.activeSelf) {
 			StartCoroutine("waitandplay1");
 		}
 		
