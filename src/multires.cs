@@ -1,38 +1,38 @@
 using UnityEngine;
 
 public class Multires: MonoBehaviour {
-    float x;
-	float y;
+    float baseWidth;
+	float baseHeight;
 	
 	SpriteRenderer render;
 	
 	void Start () {
     //set resolution dependecies
-    x =800f;
-    y = 480f;
+    baseWidth =800f;
+    baseHeight = 480f;
 	
-	float a = Screen.width;
-	float b =Screen.height;
+	float screenWidth = Screen.width;
+	float screenHeight =Screen.height;
 	Screen.orientation = ScreenOrientation.LandscapeLeft ;
-			render  = gameObject.GetComponent<SpriteRenderer>().GetComponent<Renderer>()as SpriteRenderer;
+			render  = gameObject.GetComponent<SpriteRenderer>();
 					
 				
 			Vector3 vector  =  Camera.main.WorldToScreenPoint(render.transform.localScale);
 			
-		float  changex = transform.localScale.x;
-		float  changey = transform.localScale.y;
+		float  scaleX = transform.localScale.x;
+		float  scaleY = transform.localScale.y;
 		
 
    
 	
-		float ycoordinate = changex * 480.0f / 800.0f * a / b;
-		float xcoordinate = changey * 800.0f / 480.0f * a / b;
-			transform.localScale = new Vector3(ycoordinate,transform.localScale.y,transform.localScale.z);
+		float newScaleX = scaleX * baseHeight / baseWidth * screenWidth / screenHeight;
+		float newScaleY = scaleY * baseWidth / baseHeight * screenWidth / screenHeight;
+			transform.localScale = new Vector3(newScaleX,transform.localScale.y,transform.localScale.z);
 		
 		
-		float xcoordinate1 =  transform.localPosition.x * 480.0f / 800.0f * a / b;
+		float newPositionX =  transform.localPosition.x * baseHeight / baseWidth * screenWidth / screenHeight;
 		
-		transform.localPosition = new Vector3(xcoordinate1, transform.localPosition.y, transform.localPosition.z);
+		transform.localPosition = new Vector3(newPositionX, transform.localPosition.y, transform.localPosition.z);
 		
 	}
 	}
