@@ -31,17 +31,17 @@ public class waypoints : MonoBehaviour
         
         if (flag == true)
         {
-            float target = 2 * Time.deltaTime;
-            Vector3 istargetPos = waypoint.GetChild(i).position - transform.position;
-            Vector3 newDir = Vector3.RotateTowards(transform.forward, istargetPos, target, 1000);
+            float step = 2 * Time.deltaTime;
+            Vector3 targetDir = waypoint.GetChild(i).position - transform.position;
+            Vector3 newDir = Vector3.RotateTowards(transform.forward, targetDir, step, 1000);
             transform.rotation = Quaternion.LookRotation(newDir);
         }
         if (waypoint.childCount == i)
         {
 
-            float target = 2 * Time.deltaTime;
-            Vector3 istargetPos = (soldier.transform.position - transform.position);
-            Vector3 newDir = Vector3.RotateTowards(transform.forward, istargetPos, target, 10000);
+            float step = 2 * Time.deltaTime;
+            Vector3 targetDir = (soldier.transform.position - transform.position);
+            Vector3 newDir = Vector3.RotateTowards(transform.forward, targetDir, step, 10000);
             transform.rotation = Quaternion.LookRotation(newDir);
             transform.GetChild(0).transform.GetChild(0).GetChild(2).gameObject.SetActive(true);
             transform.GetChild(0).GetChild(0).GetComponent<Animation>().CrossFade("Fire_standing");
