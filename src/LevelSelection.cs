@@ -81,10 +81,10 @@ public class LevelSelection : MonoBehaviour {
 		if (Physics.Raycast(myRay, out hit)) {
 			
 			if (Input.GetMouseButtonDown(0)) {
-				buttonUpFunction(hit);
+				buttonDownFunction(hit);
 			}
 			if (Input.GetMouseButtonUp(0)) {
-				buttonUpExtraFunction(hit);
+				buttonUpFunction(hit);
 			}
 			setButtons();
 		}
@@ -105,7 +105,7 @@ public class LevelSelection : MonoBehaviour {
 		Application.LoadLevel("Level"+levelNum);
 	}
 	
-	private void buttonUpExtraFunction(RaycastHit mhit)
+	private void buttonUpFunction(RaycastHit mhit)
 	{
 		
 		if (mhit.collider.gameObject == backButton.gameObject && !loading.activeSelf) {
@@ -118,7 +118,7 @@ public class LevelSelection : MonoBehaviour {
 		}
 	}
 	
-	private void buttonUpFunction(RaycastHit mhit)
+	private void buttonDownFunction(RaycastHit mhit)
 	{
 		for (int i=0; i<Levels.Length; i++) {
 			
