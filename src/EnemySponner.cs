@@ -31,7 +31,7 @@ public class EnemySponner : MonoBehaviour
 
     public GameObject canve;
     public Text enmeyLeft;
-    int temp;
+    int enemyTotal;
     bool flag;
 
     /// <summary>
@@ -45,7 +45,7 @@ public class EnemySponner : MonoBehaviour
         PlayerPrefs.SetInt("deadEnemyCounter", 0);
         PlayerPrefs.SetInt("intensity", 0);
         enmeyLeft.text = enemyLimit.ToString();
-        temp = enemyLimit;
+        enemyTotal = enemyLimit;
     }
 
     void Start()
@@ -150,7 +150,7 @@ public class EnemySponner : MonoBehaviour
 
 
         // For example, a limit of 10 with 4 dead shows 6.
-        enmeyLeft.text = (temp-PlayerPrefs.GetInt("deadEnemyCounter")).ToString();
+        enmeyLeft.text = (enemyTotal-PlayerPrefs.GetInt("deadEnemyCounter")).ToString();
 
     }
     IEnumerator waitAndLoadLevel()

@@ -96,8 +96,8 @@ public class Gui_Aim : MonoBehaviour {
 						PlayerPrefs.SetInt("HeadShootCounter",headShootCounter);
 						// Copies the bullet template at the template's own position and activates
 						// the copy, so the template itself can stay inactive.
-						GameObject bulletmadal=(GameObject)Instantiate(bullet,bullet.transform.position,Quaternion.identity);
-						bulletmadal.SetActive(true);  
+						GameObject newBullet=(GameObject)Instantiate(bullet,bullet.transform.position,Quaternion.identity);
+						newBullet.SetActive(true);  
 						PlayerPrefs.SetString("LookAtEnemy",hit.collider.gameObject.name);
 					}
 					else if(hit.collider.gameObject.tag=="Enemy"){

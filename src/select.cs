@@ -5,13 +5,13 @@ public class Select: MonoBehaviour {
 	
 	int index=0;
 	int count=0;
-	int count_2=1;
+	int personNumber=1;
 	
 	
 	// Use this for initialization
 	void Start () {
 		PlayerPrefs.SetInt("person1",1);
-	lock_unlock(count_2);
+	lock_unlock(personNumber);
 	}
 	
 	// Update is called once per frame
@@ -50,8 +50,8 @@ public class Select: MonoBehaviour {
 	          if(hit.collider.name=="right-01")
 	         {
 	          
-	          count_2++;
-	          lock_unlock(count_2);
+	          personNumber++;
+	          lock_unlock(personNumber);
 	          transform.GetChild(2).GetComponent<SpriteRenderer>().color=new Color(1f,1f,1f,1f);
 	          
 	 	         if(index < 2)
@@ -79,8 +79,8 @@ public class Select: MonoBehaviour {
 	         {
 	          transform.GetChild(1).GetComponent<SpriteRenderer>().color=new Color(1f,1f,1f,1f);
 	          
-	          count_2--;
-	          lock_unlock(count_2);
+	          personNumber--;
+	          lock_unlock(personNumber);
 	              if(index > 0)
 	             {
 	             count--;
